@@ -4,7 +4,7 @@ using Discord.Flow.Components;
 using Discord.Logging;
 using Discord.Runtime.Data;
 using Discord.Runtime.Extensions.ObjectExtensions;
-using Discord.Runtime.Utilities;
+using EntityUtilities = Discord.Runtime.Utilities.EntityUtilities;
 using UnityEngine;
 
 namespace Discord.Flow

@@ -7,7 +7,7 @@ using UnityEngine;
 using Discord.Runtime.Data;
 using Discord.Runtime.Utilities.EntityUtilities;
 using Discord.Runtime.Extensions.ListExtensions;
-using Discord.Runtime.Extensions.GameObjectExtensions;
+using Discord.Runtime.Extensions.EntityExtensions;
 
 namespace Transmission.Runtime.Components
 {

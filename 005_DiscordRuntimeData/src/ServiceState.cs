@@ -1,0 +1,9 @@
+namespace Discord.Runtime.Data {
+    /// <summary>
+    /// Where a service stands: not yet done, or finished.
+    /// </summary>
+    public enum ServiceState {
+        Off,
+        Complete
+    }
+}
