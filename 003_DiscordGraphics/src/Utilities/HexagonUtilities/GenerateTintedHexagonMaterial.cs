@@ -27,7 +27,7 @@ namespace Discord.Graphics.Utilities.HexagonUtilities
 			Material material = new Material(HexagonShader.Tinted);
 			material.SetColor("_Tint", tint);
 			material.SetColor("_Fill", fill);
-			material.SetColor("OutlineColor", outline_color);
+			material.SetColor("_OutlineColor", outline_color);
 			material.SetFloat("_OutlineSize", outline_size);
 
 			return material;
