@@ -6,6 +6,8 @@ using UnityEngine;
 
 using Discord.Runtime.Data;
 using Discord.Runtime.Extensions.ListExtensions;
+using Discord.Runtime.Extensions.ComponentExtensions;
+using Discord.Graphics.Utilities.EntityUtilities;
 
 using Transmission.Runtime.Data;
 
@@ -220,7 +222,10 @@ namespace Transmission.Runtime.Components
 		
 		private void GenerateRangeMarker()
 		{
-			
+			// A hexagon's size runs centre to corner, so the collider's radius gives its reach.
+			RangeMarker					=	GenerateTintedHexagonEntity.Perform(Collider.radius, Vector3.zero).SetName("Range-Marker").transform;
+			RangeMarker.parent			=	transform;
+			RangeMarker.localPosition	=	Vector3.zero;
 		}
 	}
 }
