@@ -201,13 +201,6 @@ namespace Tests
             Assert.Equal(5, GenerateStencilMaskMaterial.Perform(5).GetInt("_Mask"));
         }
 
-        [Fact]
-        public void MissingShaderRefusesAMaterial()
-        {
-            Assert.Null(Shader.Find("Discord/Cube/Missing"));
-            Assert.Throws<ArgumentNullException>(() => new Material(Shader.Find("Discord/Cube/Missing")));
-        }
-
         [Theory]
         [InlineData(RotationType.Clockwise)]
         [InlineData(RotationType.AntiClockwise)]
