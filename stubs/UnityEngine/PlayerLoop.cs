@@ -87,7 +87,7 @@ namespace UnityEngine
 
         private static IEnumerable<MonoBehaviour> GetComponents(this GameObject entity) => entity.components.OfType<MonoBehaviour>().ToList();
 
-        private static List<MonoBehaviour> Live() => objects.Where(x => x.activeInHierarchy).SelectMany(x => x.GetComponents()).Where(x => x.awoken).ToList();
+        private static List<MonoBehaviour> Live() => LiveComponents<MonoBehaviour>().Where(x => x.awoken).ToList();
 
         internal static IEnumerable<T> LiveComponents<T>() => objects.Where(x => x.activeInHierarchy).SelectMany(x => x.components.OfType<T>()).ToList();
 
