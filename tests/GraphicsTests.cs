@@ -101,9 +101,10 @@ namespace Tests
         [Fact]
         public void TextureIsFilledWithTheColour()
         {
-            var texture = GenerateTexture.Perform(4, 3, Color.blue);
+            var texture = GenerateTexture.Perform(4, 3, Color.blue, "sea");
 
-            Assert.Equal((4, 3), (texture.width, texture.height));
+            Assert.Equal(("sea", 4, 3), (texture.name, texture.width, texture.height));
+            Assert.Equal("texture", Texture(1, 1).name);
             Assert.Equal(Enumerable.Repeat(Color.blue, 12), texture.GetPixels());
         }
 

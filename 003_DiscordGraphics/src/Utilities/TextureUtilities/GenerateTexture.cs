@@ -13,6 +13,7 @@ namespace Discord.Graphics.Utilities.TextureUtilities
 			for (int i = 0; i < width * height; i ++) pixels[i] = color;
 
 			Texture2D texture = new Texture2D(width, height);
+			texture.name = name;
 			texture.SetPixels(pixels);
 			// Apply uploads the pixels set above; without it the texture does not show the new
 			// colour.
