@@ -27,7 +27,7 @@ namespace Tests
         public void MeshDrawersOutlineEachActiveChildInWorldSpace()
         {
             var root = new GameObject("Outlines");
-            var cube = GenerateTintedCubeEntity.Perform(new Vector3(1, 1, 1), Vector3.zero);
+            var cube = GenerateTintedCubeEntity.Perform(new Vector3(2, 2, 2), Vector3.zero);
             var quad = GenerateQuadMeshEntity.Clockwise.XY(new Vector3(1, 1, 0), Vector3.zero);
             var hexagon = GenerateTintedHexagonEntity.Perform(1f, Vector3.zero);
             var hidden = GenerateQuadMeshEntity.Clockwise.XY(new Vector3(1, 1, 0), Vector3.zero);
@@ -36,6 +36,10 @@ namespace Tests
             quad.transform.localScale = new Vector3(2, 2, 2);
             quad.transform.localEulerAngles = new Vector3(0, 0, 90);
             quad.transform.position = new Vector3(10, 0, 0);
+            cube.transform.localEulerAngles = new Vector3(0, 0, 90);
+            cube.transform.position = new Vector3(0, 5, 0);
+            hexagon.transform.localEulerAngles = new Vector3(0, 0, 90);
+            hexagon.transform.position = new Vector3(0, -5, 0);
 
             var cube_lines = Draw(root.AddComponent<DrawCubeMeshes>().OnDrawGizmos);
             var quad_lines = Draw(root.AddComponent<DrawQuadMeshes>().OnDrawGizmos);
@@ -44,7 +48,11 @@ namespace Tests
             Assert.Equal((24, 4, 6), (cube_lines.Length, quad_lines.Length, hexagon_lines.Length));
             // The quad's corner (-0.5, -0.5) scaled by 2, turned a quarter and moved by 10 on x.
             Assert.Equal("DrawLine (11.00, -1.00, 0.00) (9.00, -1.00, 0.00) RGBA(1.000, 1.000, 1.000, 1.000)", quad_lines[0].Replace("-0.00", "0.00"));
-            Assert.StartsWith("DrawLine (-1.00, 0.00, 0.00) (-0.50, 0.87, 0.00)", hexagon_lines[1]);
+            // The cube's front face from its first corner, and the right face closed back to its
+            // first corner; the hexagon's corners (-1, 0) and (-0.5, 0.87), each turned and moved.
+            Assert.StartsWith("DrawLine (1.00, 4.00, -1.00) (-1.00, 4.00, -1.00)", cube_lines[0].Replace("-0.00", "0.00"));
+            Assert.StartsWith("DrawLine (1.00, 6.00, 1.00) (1.00, 6.00, -1.00)", cube_lines[23].Replace("-0.00", "0.00"));
+            Assert.StartsWith("DrawLine (0.00, -6.00, 0.00) (-0.87, -5.50, 0.00)", hexagon_lines[1].Replace("-0.00", "0.00"));
         }
 
         [Fact]

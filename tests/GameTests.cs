@@ -194,13 +194,18 @@ namespace Tests
             var radio = Radio.Instance;
 
             Assert.Equal((-1, radio.FriendlyColor), (radio.StationDial.State, radio.Text.color));
+            Assert.Equal(Quaternion.Euler(0, 0, 45), radio.StationDial.Dial.localRotation);
 
             Click("Station Knob");
 
             Assert.Equal((1, radio.EnemyColor), (radio.StationDial.State, radio.Text.color));
+            Assert.Equal(Quaternion.Euler(0, 0, -45), radio.StationDial.Dial.localRotation);
 
             Click("Station Knob");
             SelectChannel(3);
+
+            Assert.Equal(Quaternion.Euler(0, 0, -270), radio.ChannelDial.Dial.localRotation);
+
             Click("Channel Knob");
 
             Assert.Equal(0, radio.ChannelDial.State);
@@ -211,7 +216,14 @@ namespace Tests
 
             Assert.Equal("Test message", radio.Text.text);
 
-            Play(1.1f);
+            // The older message's decay is stopped, so the newer text outlives it.
+            Play(0.6f);
+            ChatterManager.SendMessage(-1, 2, "Newer message");
+            Play(0.6f);
+
+            Assert.Equal("Newer message", radio.Text.text);
+
+            Play(0.5f);
 
             Assert.Equal("", radio.Text.text);
         }
@@ -263,6 +275,34 @@ namespace Tests
             Play(5.1f);
 
             Assert.Equal((1f, false), (unit.SpeedMod, unit.ExecutingCommand));
+        }
+
+        [Fact]
+        public void ChangeTurnsThePatrolBackToWhereItCameFromOneCommandAtATime()
+        {
+            Load(1);
+            PlayerLoop.Frame(FrameTime);
+            PlayerLoop.Frame(FrameTime);
+            var unit = EnemyManager.FindEnemyOnChannel(Radio.Instance.ChannelDial.State);
+            var start = EnemyManager.Instance.Waypoints.First(w => w.transform.position.x == unit.transform.position.x && w.transform.position.y == unit.transform.position.y);
+            Click("Station Knob");
+            // As a finished leg leaves it: the waypoint it came from.
+            unit.Previous = start;
+            Play(1f);
+            float away = (start.transform.position - unit.transform.position).magnitude;
+            Click("Change Switch");
+
+            Assert.Equal((start, true), (unit.Next, unit.ExecutingCommand));
+            Assert.Contains(unit.Previous, start.Targets);
+
+            Play(0.5f);
+
+            Assert.True((start.transform.position - unit.transform.position).magnitude < away);
+
+            // The switch is still down, so the next command comes as the radio sends it.
+            unit.Change();
+
+            Assert.Equal(start, unit.Next);
         }
 
         [Fact]

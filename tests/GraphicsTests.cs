@@ -18,7 +18,26 @@ namespace Tests
 {
     public class GraphicsTests
     {
+        private static readonly int[] ClockwiseQuad = { 0, 1, 2, 0, 2, 3 };
+        private static readonly int[] ClockwiseHexagon = { 0, 1, 2, 0, 2, 3, 0, 3, 5, 5, 3, 4 };
+
         private static Texture2D Texture(int width, int height) => GenerateTexture.Perform(width, height, Color.red);
+
+        /// <summary>
+        /// Each triangle's corners run clockwise seen from the side its normal points to.
+        /// </summary>
+        private static void AssertTrianglesFaceTheirNormals(Mesh mesh)
+        {
+            var vertices = mesh.vertices;
+            var triangles = mesh.triangles;
+            for (int i = 0; i < triangles.Length; i += 3)
+            {
+                Vector3 a = vertices[triangles[i + 1]] - vertices[triangles[i]], b = vertices[triangles[i + 2]] - vertices[triangles[i]];
+                var normal = mesh.normals[triangles[i]];
+                float along = normal.x * (a.y * b.z - a.z * b.y) + normal.y * (a.z * b.x - a.x * b.z) + normal.z * (a.x * b.y - a.y * b.x);
+                Assert.True(along > 0, $"triangle {i / 3} of {mesh.name} faces away from its normal");
+            }
+        }
 
         [Fact]
         public void CubeMeshHasSixFacesAroundTheOffset()
@@ -27,9 +46,14 @@ namespace Tests
 
             Assert.Equal("cube_mesh", mesh.name);
             Assert.Equal(24, mesh.vertices.Length);
-            Assert.Equal(GenerateCubeIndexList.Perform(), mesh.triangles);
-            Assert.Equal(GenerateCubeNormalList.Perform(), mesh.normals);
-            Assert.Equal(GenerateCubeUVList.Perform(), mesh.uv);
+            Assert.Equal(Enumerable.Range(0, 6).SelectMany(face => ClockwiseQuad.Select(i => i + 4 * face)), mesh.triangles);
+            // Front, back, top, bottom, left, right: four corners each.
+            Assert.Equal(new[] { new Vector3(0, 0, -1), new Vector3(0, 0, 1), new Vector3(0, 1, 0), new Vector3(0, -1, 0), new Vector3(-1, 0, 0), new Vector3(1, 0, 0) }
+                .SelectMany(normal => Enumerable.Repeat(normal, 4)), mesh.normals);
+            Assert.Equal(new[] { new Vector3(0, -2, -3), new Vector3(0, 2, -3), new Vector3(2, 2, -3), new Vector3(2, -2, -3) }, mesh.vertices.Take(4));
+            Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) }, mesh.uv.Take(4));
+            Assert.Equal(new[] { new Vector2(1, 1), new Vector2(1, 0), new Vector2(0, 0), new Vector2(0, 1) }, mesh.uv.Skip(12).Take(4));
+            AssertTrianglesFaceTheirNormals(mesh);
             Assert.Equal(new Vector3(1, 0, 0), mesh.bounds.center);
             Assert.Equal(new Vector3(2, 4, 6), mesh.bounds.size);
         }
@@ -49,8 +73,13 @@ namespace Tests
             Assert.All(quad.normals.Concat(hexagon.normals), n => Assert.Equal(normal, n));
             // Nothing reaches off the plane, along its normal.
             Assert.All(quad.vertices.Concat(hexagon.vertices), v => Assert.Equal(0f, v.x * nx + v.y * ny + v.z * nz));
-            Assert.Equal(GenerateQuadUVList.Normal(), quad.uv);
-            Assert.Equal(GenerateHexagonUVList.Normal(), hexagon.uv);
+            Assert.Equal(ClockwiseQuad, quad.triangles);
+            Assert.Equal(ClockwiseHexagon, hexagon.triangles);
+            AssertTrianglesFaceTheirNormals(quad);
+            AssertTrianglesFaceTheirNormals(hexagon);
+            Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) }, quad.uv);
+            Assert.Equal(new[] { 0.25f, 0f, 0.25f, 0.75f, 1f, 0.75f }, hexagon.uv.Select(uv => uv.x));
+            Assert.Equal(new[] { 0.06698731f, 0.5f, 0.9330127f, 0.9330127f, 0.5f, 0.06698731f }, hexagon.uv.Select(uv => uv.y));
         }
 
         [Fact]
@@ -64,7 +93,9 @@ namespace Tests
             Assert.Equal(new Vector3(0, 0, 1), anticlockwise.normals[0]);
             Assert.Equal(new Vector3(0, 0, -1), clockwise.normals[0]);
             Assert.Equal(new Vector3(0, -1, 0), hexagon.normals[0]);
-            Assert.Equal(GenerateHexagonIndexList.AntiClockwise(), hexagon.triangles);
+            Assert.Equal(new[] { 5, 4, 3, 5, 3, 2, 5, 2, 0, 0, 2, 1 }, hexagon.triangles);
+            AssertTrianglesFaceTheirNormals(anticlockwise);
+            AssertTrianglesFaceTheirNormals(hexagon);
         }
 
         [Fact]
@@ -78,9 +109,9 @@ namespace Tests
             var quad = GenerateQuadMesh.Perform(quad_mesh);
             var hexagon = GenerateHexagonMesh.Perform(hexagon_mesh);
 
-            Assert.Equal(GenerateQuadIndexList.AntiClockwise(), quad.triangles);
+            Assert.Equal(new[] { 0, 3, 2, 0, 2, 1 }, quad.triangles);
             Assert.Equal(new Vector3(1, 0, 0), quad.normals[0]);
-            Assert.Equal(GenerateHexagonIndexList.Clockwise(), hexagon.triangles);
+            Assert.Equal(ClockwiseHexagon, hexagon.triangles);
             Assert.Equal(new Vector3(0, 0, 1), hexagon.normals[0]);
         }
 
@@ -216,7 +247,7 @@ namespace Tests
             Assert.Equal(("Hexagon-Mesh", PlaneType.ZY, (int)rotation, 3f), (hexagon.name, hexagon.Plane, hexagon.Normal, hexagon.Size));
             Assert.Equal(HideFlags.HideInInspector, cube.GetComponent<MeshFilter>().hideFlags);
             Assert.Equal(24, cube.GetComponent<MeshFilter>().sharedMesh.vertices.Length);
-            Assert.Equal(GenerateQuadIndexList.Perform(rotation), quad.GetComponent<MeshFilter>().sharedMesh.triangles);
+            Assert.Equal(rotation == RotationType.Clockwise ? ClockwiseQuad : new[] { 0, 3, 2, 0, 2, 1 }, quad.GetComponent<MeshFilter>().sharedMesh.triangles);
             Assert.Equal(new Vector3(0, 0, -3), hexagon.GetComponent<MeshFilter>().sharedMesh.vertices[1]);
         }
 

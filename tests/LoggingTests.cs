@@ -44,9 +44,21 @@ namespace Tests
         }
 
         [Fact]
-        public void FormatWithTooFewArgumentsThrows()
+        public void FormatWithTooFewArgumentsSendsAndWritesNothing()
         {
-            Assert.Throws<System.FormatException>(() => Log.Message("{0} {1}", 1));
+            int sent = 0;
+            System.EventHandler<MessageArgs> handler = (sender, args) => sent++;
+            Log.MessageSent += handler;
+
+            using (var console = new ConsoleCapture())
+            {
+                Assert.Throws<System.FormatException>(() => Log.Message("{0} {1}", 1));
+                Log.MessageSent -= handler;
+
+                Assert.Equal("", console.Text);
+            }
+
+            Assert.Equal(0, sent);
         }
     }
 }

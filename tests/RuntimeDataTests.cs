@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using Discord.Runtime.Data;
+using Discord.Runtime.Extensions.ListExtensions;
 using Xunit;
 
 namespace Tests
@@ -37,17 +40,24 @@ namespace Tests
             Assert.Equal(2f, interval.GetLocked(5f));
             Assert.Equal(1f, interval.GetLocked(-5f));
             Assert.Equal(1.5f, interval.GetLocked(1.5f));
+            // Max is tested first, so an inverted interval locks to Max.
+            Assert.Equal(1f, new Interval(2f, 1f).GetLocked(1.5f));
 
-            for (int i = 0; i < 200; i++) Assert.True(interval.Contains(interval.GetRandom()));
+            var picks = Enumerable.Range(0, 200).Select(i => interval.GetRandom()).ToList();
+            Assert.All(picks, pick => Assert.True(interval.Contains(pick)));
+            Assert.Contains(picks, pick => pick < 1.5f);
+            Assert.Contains(picks, pick => pick > 1.5f);
         }
 
         [Fact]
-        public void InvertedIntervalContainsNothingAndLocksToMax()
+        public void ListPicksCanGiveEveryItemTheLastIncluded()
         {
-            var inverted = new Interval(2f, 1f);
+            var list = new List<int> { 1, 2, 3 };
+            var got = Enumerable.Range(0, 200).Select(i => list.GetRandom()).Distinct().OrderBy(x => x);
+            var popped = Enumerable.Range(0, 200).Select(i => new List<int>(list).PopRandom()).Distinct().OrderBy(x => x);
 
-            Assert.False(inverted.Contains(1.5f));
-            Assert.Equal(1f, inverted.GetLocked(1.5f));
+            Assert.Equal(list, got);
+            Assert.Equal(list, popped);
         }
     }
 }
