@@ -19,6 +19,8 @@ namespace Tests
     public class GraphicsTests
     {
         private static readonly int[] ClockwiseQuad = { 0, 1, 2, 0, 2, 3 };
+        private static readonly int[] AntiClockwiseQuad = { 0, 3, 2, 0, 2, 1 };
+        private static readonly Vector2[] QuadUVs = { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) };
         private static readonly int[] ClockwiseHexagon = { 0, 1, 2, 0, 2, 3, 0, 3, 5, 5, 3, 4 };
 
         private static Texture2D Texture(int width, int height) => GenerateTexture.Perform(width, height, Color.red);
@@ -51,7 +53,7 @@ namespace Tests
             Assert.Equal(new[] { new Vector3(0, 0, -1), new Vector3(0, 0, 1), new Vector3(0, 1, 0), new Vector3(0, -1, 0), new Vector3(-1, 0, 0), new Vector3(1, 0, 0) }
                 .SelectMany(normal => Enumerable.Repeat(normal, 4)), mesh.normals);
             Assert.Equal(new[] { new Vector3(0, -2, -3), new Vector3(0, 2, -3), new Vector3(2, 2, -3), new Vector3(2, -2, -3) }, mesh.vertices.Take(4));
-            Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) }, mesh.uv.Take(4));
+            Assert.Equal(QuadUVs, mesh.uv.Take(4));
             Assert.Equal(new[] { new Vector2(1, 1), new Vector2(1, 0), new Vector2(0, 0), new Vector2(0, 1) }, mesh.uv.Skip(12).Take(4));
             AssertTrianglesFaceTheirNormals(mesh);
             Assert.Equal(new Vector3(1, 0, 0), mesh.bounds.center);
@@ -77,7 +79,7 @@ namespace Tests
             Assert.Equal(ClockwiseHexagon, hexagon.triangles);
             AssertTrianglesFaceTheirNormals(quad);
             AssertTrianglesFaceTheirNormals(hexagon);
-            Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) }, quad.uv);
+            Assert.Equal(QuadUVs, quad.uv);
             Assert.Equal(new[] { 0.25f, 0f, 0.25f, 0.75f, 1f, 0.75f }, hexagon.uv.Select(uv => uv.x));
             Assert.Equal(new[] { 0.06698731f, 0.5f, 0.9330127f, 0.9330127f, 0.5f, 0.06698731f }, hexagon.uv.Select(uv => uv.y));
         }
@@ -89,7 +91,7 @@ namespace Tests
             var anticlockwise = GenerateQuadMesh.AntiClockwise.XY(new Vector3(2, 4, 0), Vector3.zero);
             var hexagon = GenerateHexagonMesh.AntiClockwise.XZ(1f, Vector3.zero);
 
-            Assert.Equal(new[] { 0, 3, 2, 0, 2, 1 }, anticlockwise.triangles);
+            Assert.Equal(AntiClockwiseQuad, anticlockwise.triangles);
             Assert.Equal(new Vector3(0, 0, 1), anticlockwise.normals[0]);
             Assert.Equal(new Vector3(0, 0, -1), clockwise.normals[0]);
             Assert.Equal(new Vector3(0, -1, 0), hexagon.normals[0]);
@@ -109,7 +111,7 @@ namespace Tests
             var quad = GenerateQuadMesh.Perform(quad_mesh);
             var hexagon = GenerateHexagonMesh.Perform(hexagon_mesh);
 
-            Assert.Equal(new[] { 0, 3, 2, 0, 2, 1 }, quad.triangles);
+            Assert.Equal(AntiClockwiseQuad, quad.triangles);
             Assert.Equal(new Vector3(1, 0, 0), quad.normals[0]);
             Assert.Equal(ClockwiseHexagon, hexagon.triangles);
             Assert.Equal(new Vector3(0, 0, 1), hexagon.normals[0]);
@@ -247,7 +249,7 @@ namespace Tests
             Assert.Equal(("Hexagon-Mesh", PlaneType.ZY, (int)rotation, 3f), (hexagon.name, hexagon.Plane, hexagon.Normal, hexagon.Size));
             Assert.Equal(HideFlags.HideInInspector, cube.GetComponent<MeshFilter>().hideFlags);
             Assert.Equal(24, cube.GetComponent<MeshFilter>().sharedMesh.vertices.Length);
-            Assert.Equal(rotation == RotationType.Clockwise ? ClockwiseQuad : new[] { 0, 3, 2, 0, 2, 1 }, quad.GetComponent<MeshFilter>().sharedMesh.triangles);
+            Assert.Equal(rotation == RotationType.Clockwise ? ClockwiseQuad : AntiClockwiseQuad, quad.GetComponent<MeshFilter>().sharedMesh.triangles);
             Assert.Equal(new Vector3(0, 0, -3), hexagon.GetComponent<MeshFilter>().sharedMesh.vertices[1]);
         }
 
