@@ -258,6 +258,36 @@ namespace Tests
         }
 
         [Fact]
+        public void FourthSwitchOnlyRaisesTheDetectionLevel()
+        {
+            LoadQuietGame();
+            PlayerLoop.Frame(FrameTime);
+            var radio = Radio.Instance;
+            var fourth = new GameObject("Fourth Switch");
+            fourth.transform.parent = radio.transform;
+            var vertical_switch = fourth.AddComponent<VerticalSwitch>();
+            vertical_switch.Index = 3;
+            vertical_switch.ResetTime = new Interval(2f, 3f);
+            vertical_switch.SwitchSprite = new GameObject("Lever").transform;
+            radio.Awake();
+            var boat = BoatManager.Instance.Boats[0];
+            var landing = boat.Target;
+            SelectChannel(boat.Channel);
+            Click("Fourth Switch");
+
+            Assert.Equal((1f, landing), (boat.SpeedMod, boat.Target));
+            Assert.InRange(radio.DetectionLevel, 0.04f, 0.05f);
+
+            Play(3.1f);
+            Click("Station Knob");
+            var unit = EnemyManager.FindEnemyOnChannel(radio.ChannelDial.State);
+            Click("Fourth Switch");
+
+            Assert.Equal((1f, false), (unit.SpeedMod, unit.ExecutingCommand));
+            Assert.InRange(radio.DetectionLevel, 0.79f, 0.8f);
+        }
+
+        [Fact]
         public void SwitchesCommandThePatrolOnTheChannelOneCommandAtATime()
         {
             Load(1);
@@ -285,15 +315,24 @@ namespace Tests
             PlayerLoop.Frame(FrameTime);
             var unit = EnemyManager.FindEnemyOnChannel(Radio.Instance.ChannelDial.State);
             var start = EnemyManager.Instance.Waypoints.First(w => w.transform.position.x == unit.transform.position.x && w.transform.position.y == unit.transform.position.y);
+            var heading = unit.Next;
             Click("Station Knob");
-            // As a finished leg leaves it: the waypoint it came from.
-            unit.Previous = start;
             Play(1f);
             float away = (start.transform.position - unit.transform.position).magnitude;
             Click("Change Switch");
 
-            Assert.Equal((start, true), (unit.Next, unit.ExecutingCommand));
-            Assert.Contains(unit.Previous, start.Targets);
+            Assert.Equal((start, heading, true), (unit.Next, unit.Previous, unit.ExecutingCommand));
+            // The other patrols, turned back and forth with the lock lifted each time.
+            foreach (var other in EnemyManager.Instance.Units.Where(x => x != unit))
+            {
+                for (int turn = 0; turn < 4; turn++)
+                {
+                    var legs = (other.Previous, other.Next);
+                    other.ExecutingCommand = false;
+                    other.Change();
+                    Assert.Equal(legs, (other.Next, other.Previous));
+                }
+            }
 
             Play(0.5f);
 

@@ -61,10 +61,9 @@ namespace Transmission.Runtime.Components
 			
 			EnemyUnit	unit	=	go.GetComponent<EnemyUnit>();
 			unit.Channel	=	SelectChannel();
-			// Previous starts equal to Next, so the first reversal goes back toward the same
-			// waypoint.
+			// Previous starts at the spawn waypoint, so the first reversal goes back to it.
 			unit.Next		=	waypoint.Targets.GetRandom();
-			unit.Previous	=	unit.Next;
+			unit.Previous	=	waypoint;
 			
 			return	unit;
 		}

@@ -51,8 +51,9 @@ namespace Transmission.Runtime.Components
 			// This stops the running MoveToNext and any PerformCommand, so both are restarted
 			// below.
 			StopAllCoroutines();
+			Waypoint	heading	=	Next;
 			Next			=	Previous;
-			Previous		=	Previous.Targets.GetRandom();
+			Previous		=	heading;
 			ExecutingCommand	=	true;
 			StartCoroutine(PerformCommand());
 			StartCoroutine(MoveToNext());

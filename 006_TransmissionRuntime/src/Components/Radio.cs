@@ -153,7 +153,7 @@ namespace Transmission.Runtime.Components
         }
 
         /// <summary>
-        /// Command index 0 slows, 1 speeds up, 2 changes; any other index throws.
+        /// Command index 0 slows, 1 speeds up, 2 changes, 3 sends nothing; any other index throws.
         /// </summary>
         private void SendUnitCommand(EnemyUnit unit, int command_type)
         {
@@ -169,6 +169,8 @@ namespace Transmission.Runtime.Components
                     break;
                 case 2:
                     unit.Change();
+                    break;
+                case 3:
                     break;
                 default:
                     throw new NotImplementedException("unknown command sent");
@@ -188,6 +190,8 @@ namespace Transmission.Runtime.Components
                     break;
                 case 2:
                     boat.Change();
+                    break;
+                case 3:
                     break;
                 default:
                     throw new NotImplementedException("unknown command sent");
