@@ -75,7 +75,7 @@ namespace Transmission.Runtime.Components
 			go.name		=	"Boat";
 			go.transform.parent		=	BoatRoot;
 			go.transform.position	=	position;
-			go.gameObject.SetActive(true);
+			go.SetActive(true);
 			
 			Boat	new_boat		=	go.GetComponent<Boat>();
 			// The channel must be set before Start, which runs next frame and broadcasts on it.

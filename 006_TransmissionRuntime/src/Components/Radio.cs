@@ -128,8 +128,8 @@ namespace Transmission.Runtime.Components
 
         private void HandleSwitchFlipped(object sender, EventArgs args)
         {
-            Debug.LogFormat("Radio::Handling Switch Flip::{0}", ((VerticalSwitch)sender).name);
             var switcher = (VerticalSwitch)sender;
+            Debug.LogFormat("Radio::Handling Switch Flip::{0}", switcher.name);
 
             // Detection is added before the command is sent, so the flip that fills the meter
             // still acts.
